@@ -92,7 +92,7 @@ public static class Host
     /// The scene's build index, then each active object with its position and its true animator
     /// bools.
     /// </summary>
-    public static string Show()
+    static string Show()
     {
         return SceneManager.GetActiveScene().buildIndex + string.Concat(
             SceneManager.GetActiveScene().GetRootGameObjects().Where(o => o.activeSelf).Select(o =>

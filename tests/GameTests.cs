@@ -23,6 +23,14 @@ public class GameTests
         }
     }
 
+    static void AssertNextSceneEightyFramesLater(int scene)
+    {
+        Host.Step("79");
+        Assert.Equal(scene, Scene);
+        Host.Step("1");
+        Assert.Equal(scene + 1, Scene);
+    }
+
     [Fact]
     public void StartScreenKeepsTheTimeAtTwentyAndStartALoadsSceneOneAtTheEndOfTheFrame()
     {
@@ -52,10 +60,7 @@ public class GameTests
         Assert.False(InGameUI.win || Find("success").activeSelf);
         Host.Step("Lbumper");
         Assert.True(InGameUI.win && Find("success").activeSelf && Find("log").GetComponent<Animator>().bools["Win_anim"]);
-        Host.Step("79");
-        Assert.Equal(1, Scene);
-        Host.Step("1");
-        Assert.Equal(2, Scene);
+        AssertNextSceneEightyFramesLater(1);
     }
 
     [Fact]
@@ -88,10 +93,7 @@ public class GameTests
         Assert.False(InGameUI.win);
         Steps(circle);
         Assert.True(InGameUI.win && Find("success").activeSelf);
-        Host.Step("79");
-        Assert.Equal(2, Scene);
-        Host.Step("1");
-        Assert.Equal(3, Scene);
+        AssertNextSceneEightyFramesLater(2);
     }
 
     [Fact]

@@ -60,7 +60,7 @@ namespace UnityEngine
     public class GameObject
     {
         public string name;
-        public bool activeSelf = true;
+        public bool activeSelf { get; private set; } = true;
         public Transform transform = new Transform();
         internal readonly List<Component> components = new List<Component>();
 

@@ -74,7 +74,8 @@ public class Sawit : MonoBehaviour
             }
         }
 
-        // 241-frame cycle: RB prompt shown for frames 0..120 and hidden for 121..240, then reset.
+        // 242-frame cycle: RB prompt shown while rbflash is 0..120 and hidden while it is 121..240;
+        // the reset frame keeps it hidden, so it is shown for 121 frames and hidden for 121.
         if(rbflash <= 120)
         {
             rbON.SetActive(true);

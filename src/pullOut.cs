@@ -35,7 +35,8 @@ public class pullOut : MonoBehaviour
             success.SetActive(true); 
             SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex + 1);
         }
-        // 121-frame cycle: the press prompt is visible for 61 frames and hidden for 60.
+        // 122-frame cycle: the press prompt is visible for 61 frames and hidden for 61, the last
+        // of them the reset frame.
         if(pressflash <= 60)
         {
             pressBtn.SetActive(true);
